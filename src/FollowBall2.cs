@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class FollowBall2 : MonoBehaviour {
+	
+	public Vector3 InitialPosition;
+	void Awake(){
+	
+		transform.LookAt(defaultCameraTrack);
+	
+	}
+
+	GameObject Ball;
+	public Transform defaultCameraTrack;
+	void FixedUpdate() 
+	{
+	// Follows the ball only when both flags are set. With exactly one flag set, the camera keeps
+	// its last direction.
+	if (StraightButton.StraightButtonPressed && LookBackButton.LookBack){
+		
+		Ball =  GameObject.FindWithTag("Ball");
+		
+		// Between deliveries no ball may exist.
+		if (Ball==null){
+		
+		
+			return;
+			
+		}
+		else	
+		transform.LookAt(Ball.GetComponent(typeof(Transform)) as Transform);
+		}
+	else if (!StraightButton.StraightButtonPressed && !LookBackButton.LookBack){
+		transform.LookAt(defaultCameraTrack);
+	}
+	}
+}
