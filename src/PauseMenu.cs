@@ -137,9 +137,8 @@ public class PauseMenu : MonoBehaviour {
 			PauseMenuObjects[i].SetActive(true);
 		}
 		
-			// GoBackButton may not be the same object as goBackButton.
 			LeaderBoard.SetActive(false);
-			GoBackButton.SetActive(false);
+			goBackButton.SetActive(false);
 			LeaderBoardButton.SetActive(true);
 	}
 	
