@@ -13,9 +13,8 @@ public class FollowBall2 : MonoBehaviour {
 	public Transform defaultCameraTrack;
 	void FixedUpdate() 
 	{
-	// Follows the ball only when both flags are set. With exactly one flag set, the camera keeps
-	// its last direction.
-	if (StraightButton.StraightButtonPressed && LookBackButton.LookBack){
+	// Follows the ball while either button is held, else looks at its default track.
+	if (StraightButton.StraightButtonPressed || LookBackButton.LookBack){
 		
 		Ball =  GameObject.FindWithTag("Ball");
 		
