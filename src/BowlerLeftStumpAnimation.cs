@@ -37,9 +37,9 @@ public class BowlerLeftStumpAnimation : MonoBehaviour {
 		if (col.gameObject.tag == "Ball") {	
 			collisionCheck = 1;
 			BowlerLeftStumpHit = 1;
-			// Counter shared with the other stumps, so only the first hit plays the sound.
-			MiddleStumpAnimation.StumpHitSoundController += 1;
-			if (MiddleStumpAnimation.StumpHitSoundController == 1) {
+			// Counter shared with the other bowler stumps, so only the first hit plays the sound.
+			BowlerMiddleStumpAnimation.StumpHitSoundController += 1;
+			if (BowlerMiddleStumpAnimation.StumpHitSoundController == 1) {
 				AudioSource audio = GetComponent<AudioSource> ();
 				audio.Play ();
 			}

@@ -11,8 +11,7 @@ public class BowlerMiddleStumpAnimation : MonoBehaviour {
 	private float RandomXRotation;
 	private float RandomZRotation;
 	/// <summary>
-	/// Resets in Awake, but the other bowler stumps use MiddleStumpAnimation's counter, not this
-	/// one.
+	/// Shared by the three bowler stumps, so only the first hit plays the sound; resets in Awake.
 	/// </summary>
 	public static int StumpHitSoundController;
 

@@ -37,8 +37,8 @@ public class BowlerRightStumpAnimation : MonoBehaviour {
 			collisionCheck = 1;
             BowlerRightStumpHit = 1;
             // Only the first hit on any stump plays the sound.
-            MiddleStumpAnimation.StumpHitSoundController += 1;
-			if (MiddleStumpAnimation.StumpHitSoundController == 1) {
+            BowlerMiddleStumpAnimation.StumpHitSoundController += 1;
+			if (BowlerMiddleStumpAnimation.StumpHitSoundController == 1) {
 				AudioSource audio = GetComponent<AudioSource> ();
 				audio.Play ();
 			}
