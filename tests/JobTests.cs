@@ -119,7 +119,12 @@ public class JobTests {
 		play.Run("wait 0.1");
 		Assert.Equal(354, Play.Object("BowlerLeftStump").transform.eulerAngles.x, 3);
 		Transform bail = Play.Object("BowlerRightBail").transform;
-		Assert.True(bail.position.x > 0.057f && bail.Find("Bail Glow Right 1").gameObject.activeSelf);
+		GameObject glow = bail.Find("Bail Glow Right 1").gameObject;
+		Assert.True(bail.position.x > 0.057f && glow.activeSelf);
+		play.Run("wait 0.1");
+		Assert.False(glow.activeSelf);
+		play.Run("wait 0.02");
+		Assert.True(glow.activeSelf);
 	}
 
 	[Fact]
