@@ -71,8 +71,8 @@ namespace UnityEngine {
 			double step = 0.02 * Time.timeScale;
 			fixedTime += step;
 			Time.deltaTime = FixedStep;
-			while (Time.timeScale > 0 && fixedTime > FixedStep - 1e-9) {
-				fixedTime -= FixedStep;
+			while (Time.timeScale > 0 && fixedTime > 0.02 - 1e-9) {
+				fixedTime -= 0.02;
 				Each("FixedUpdate");
 				foreach (GameObject g in objects.ToArray()) {
 					Rigidbody r = g.GetComponent<Rigidbody>();
