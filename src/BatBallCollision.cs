@@ -39,7 +39,7 @@ public class BatBallCollision : MonoBehaviour {
 	
 	void Start(){
 	
-		DeltaBatSpeed = new float[9];
+		DeltaBatSpeed = new float[10];
 
 	}
 	
@@ -64,12 +64,13 @@ public class BatBallCollision : MonoBehaviour {
 						hasCollide=true;
 						collisionCheck=1;
 						
-						// The loop ends one short of the array's length, so the last slot's delta
-						// and slot 0 both stay zero.
-						for(int i=1; i < BatControls.BatSpeedFIsequence.Length-1 ;i++ ){
+						// Slot i holds the change from the sample before it; slot 0 takes the change
+						// across the ring's wrap, from the last sample.
+						for(int i=1; i < BatControls.BatSpeedFIsequence.Length ;i++ ){
 						DeltaBatSpeed[i] = Mathf.Abs(BatControls.BatSpeedFIsequence[i]-BatControls.BatSpeedFIsequence[i-1]);
 							
 						}
+						DeltaBatSpeed[0] = Mathf.Abs(BatControls.BatSpeedFIsequence[0]-BatControls.BatSpeedFIsequence[BatControls.BatSpeedFIsequence.Length-1]);
 						
 						// The largest change between successive swing samples is taken as the
 						// swing speed.
@@ -78,7 +79,7 @@ public class BatBallCollision : MonoBehaviour {
 						
 						
 						// When the hit lands on sample 0 there is no sample before it, so the
-						// newest sample in the ring is used in its place.
+						// ring's last slot, written just before it, is used in its place.
 						if(BatControls.counterSignal == 0){
 							float currentBatSpeedFI = BatControls.BatSpeedFIsequence[0]-BatControls.BatSpeedFIsequence[BatControls.BatSpeedFIsequence.Length-1];
 							if(currentBatSpeedFI<0){
@@ -154,6 +155,10 @@ public class BatBallCollision : MonoBehaviour {
 							VerticalForceIndex = 0.1f - ((RVBDistance - 0.364697f)*0.21872f);	
 						}
 						
+						else{
+							VerticalForceIndex = 0;
+						}
+						
 						RHBDistance = Mathf.Abs(col.transform.position.x - this.transform.position.x);
 						
 						// Hits off centre weaken the shot. At 0.05 from centre the value is about
@@ -162,9 +167,9 @@ public class BatBallCollision : MonoBehaviour {
 
 						HFItimesVFI = HorizontalForceIndex*VerticalForceIndex;
 						
-						// Taking Abs means a negative index product can still push the ball along
-						// -up.
-						BatBallForceStore = Mathf.Abs(ForceConstant * VerticalForceIndex * HorizontalForceIndex * (1+ 15*BatSpeedForceIndex));
+						// A hit too far off centre, or a swing back that outweighs the push, gives no
+						// force.
+						BatBallForceStore = ForceConstant * VerticalForceIndex * Mathf.Max(0, HorizontalForceIndex) * Mathf.Max(0, 1+ 15*BatSpeedForceIndex);
 						
 						col.rigidbody.AddForce(BatBallForceStore * -this.transform.up);
 						

@@ -86,10 +86,10 @@ public class BatControls : MonoBehaviour {
 				
 				}
 			BatSpeedFIsequence[counter] = BatSpeedFI;
+			// Stores which sample is the newest, for BatBallCollision to read when the bat meets the ball.
+			counterSignal = counter;
 				
 			if(BatBallCollision.collisionSignal){
-				// Stores which sample was written in the fixed step that saw the collision.
-				counterSignal = counter;
 				BatBallCollision.collisionSignal = false;
 				}
 			

@@ -77,6 +77,14 @@ public class JobTests {
 		play.Run("hit BatFace 0 0.14533 0");
 		Assert.Equal(before, Play.Velocity());
 		Assert.Contains("sound: BatHandle volume 0.7", play.Run("hit BatHandle"));
+		play.Run("wait 10");
+		before = Play.Velocity();
+		play.Run("hit BatFace 0.085 0.14533 0");
+		Assert.Equal(before, Play.Velocity());
+		play.Run("wait 9.98", "axis Swing -0.5", "wait 0.02");
+		before = Play.Velocity();
+		play.Run("hit BatFace 0 0.14533 0");
+		Assert.Equal(before, Play.Velocity());
 	}
 
 	[Fact]
