@@ -27,7 +27,7 @@ public class BowlerLeftStumpAnimation : MonoBehaviour {
 			if (transform.eulerAngles.x == 0.0f || transform.eulerAngles.x >= RandomXRotation) {
 				transform.Rotate (new Vector3 (-RotationSpeed * Time.deltaTime, 0.0f,0.0f));
 			}
-		if (transform.eulerAngles.z >= RandomZRotation) {
+		if (transform.eulerAngles.z == 0.0f || transform.eulerAngles.z >= 360.0f - RandomZRotation) {
 				transform.Rotate (new Vector3 (0.0f,0.0f,-RotationSpeed * Time.deltaTime));
 			}
 		}

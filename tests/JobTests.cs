@@ -126,6 +126,8 @@ public class JobTests {
 		Assert.Equal(1, Count(printed, "Stump volume"));
 		play.Run("wait 0.1");
 		Assert.Equal(354, Play.Object("BowlerLeftStump").transform.eulerAngles.x, 3);
+		Assert.Equal(354, Play.Object("BowlerLeftStump").transform.eulerAngles.z, 3);
+		Assert.Equal(354, Play.Object("BowlerRightStump").transform.eulerAngles.z, 3);
 		Transform bail = Play.Object("BowlerRightBail").transform;
 		GameObject glow = bail.Find("Bail Glow Right 1").gameObject;
 		Assert.True(bail.position.x > 0.057f && glow.activeSelf);
