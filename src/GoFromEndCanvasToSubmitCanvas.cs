@@ -37,7 +37,7 @@ public GameObject Warning;
 	}
 	
 	else{
-	HSController.name3=UserName;
+	HSController.playerName=UserName;
 	HSController.uniqueID=UserEmail;
 	HSController.score=ScoreKeeper.Score;
 	

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class HSController : MonoBehaviour {
 
-	public static string name3;
+	public static string playerName;
 	public static string uniqueID;
 	public static int score;
 
@@ -21,12 +21,12 @@ public class HSController : MonoBehaviour {
 
 	IEnumerator PostAndGetScores(){
 		Text scores = GetComponent<Text>();
-		if(!string.IsNullOrEmpty(name3)){
+		if(!string.IsNullOrEmpty(playerName)){
 			WWWForm form = new WWWForm();
-			form.AddField("name", name3);
+			form.AddField("name", playerName);
 			form.AddField("email", uniqueID);
 			form.AddField("score", score);
-			name3 = string.Empty;
+			playerName = string.Empty;
 			uniqueID = string.Empty;
 			score = 0;
 			WWW hs_post = new WWW(addScoreURL, form);
