@@ -14,7 +14,7 @@ public class LookAtBatFaceButton : MonoBehaviour,IPointerDownHandler,IPointerUpH
 	/// <summary>
 	/// Set to 1 once the indicator is placed, so it stays fixed for the rest of the press.
 	/// </summary>
-	private int ii;
+	private int indicatorPlaced;
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
@@ -28,17 +28,16 @@ public class LookAtBatFaceButton : MonoBehaviour,IPointerDownHandler,IPointerUpH
 
 	void FixedUpdate () {
 		if (LookAtBatFace == true) {
-			float product = BatBallCollision.HFItimesVFI;
-			if (ii == 0) {
+			if (indicatorPlaced == 0) {
 				// The x offset is taken from the bat face collider, and z sits 0.2 units in front
 				// of it.
 				batBallCollisionPositionIndicator.transform.position = new Vector3 (BatFaceCollider.transform.position.x - BatBallCollision.BatBallCollisionposition.x, BatBallCollision.BatBallCollisionposition.y, BatFaceCollider.transform.position.z - 0.2f);
 				batBallCollisionPositionIndicator.SetActive (true);
-				ii = 1;
+				indicatorPlaced = 1;
 			}
 		} else {
 			batBallCollisionPositionIndicator.SetActive (false);
-			ii = 0;
+			indicatorPlaced = 0;
 		}
 	}
 }
