@@ -19,7 +19,7 @@ public class BallWallImpactPositionIndicator : MonoBehaviour {
 			{
 				// Spawns a marker at the point where the ball hits the wall, facing the world
 				// axes.
-				GameObject indicator = Instantiate(BallWallImpactPrefab,col.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(BallWallImpactPrefab,col.transform.position, Quaternion.identity);
 			}
 	}
 }

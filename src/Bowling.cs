@@ -48,7 +48,7 @@ public class Bowling : MonoBehaviour {
 	if(BowledEnd.stopBowling == 0){
 	
 		BatBallCollision.hasCollide = false;
-        Rigidbody ballClone = Instantiate(ballPrefab, machineHole.position, machineHole.rotation) as Rigidbody;
+        Rigidbody ballClone = Instantiate(ballPrefab, machineHole.position, machineHole.rotation);
 		AudioSource BowlSound = GetComponent<AudioSource>();
         BowlSound.Play();
 		
@@ -123,7 +123,7 @@ public class Bowling : MonoBehaviour {
 		  
 		  Vector3 BallPosition = new Vector3(Xdis, (0.481f),(machineHole.position.z + Zdis));
 		  
-		  GameObject indicator = Instantiate(BallPositionPrefab,BallPosition,Quaternion.identity) as GameObject;
+		  Instantiate(BallPositionPrefab,BallPosition,Quaternion.identity);
 		  
 	  }
 }

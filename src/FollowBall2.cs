@@ -26,7 +26,7 @@ public class FollowBall2 : MonoBehaviour {
 			
 		}
 		else	
-		transform.LookAt(Ball.GetComponent(typeof(Transform)) as Transform);
+		transform.LookAt(Ball.transform);
 		}
 	else if (!StraightButton.StraightButtonPressed && !LookBackButton.LookBack){
 		transform.LookAt(defaultCameraTrack);

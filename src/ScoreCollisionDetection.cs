@@ -28,7 +28,7 @@ public class ScoreCollisionDetection : MonoBehaviour {
 		if (other.gameObject.tag == "Ball" && scoreColliderCheck == 1) {
 			ScoreKeeper.Score = ScoreKeeper.Score + run;
 			scoreColliderCheck = 0;
-			GameObject obj = Instantiate (BallWallImpactEffect, BallWallImpactEffectPosition.position, Quaternion.identity) as GameObject;
+			Instantiate (BallWallImpactEffect, BallWallImpactEffectPosition.position, Quaternion.identity);
 
 		}
 	}

@@ -15,7 +15,7 @@ public class ScoreCollisionRoof : MonoBehaviour {
 
 			// The effect shows only if no zone has scored yet this delivery.
 			if (ScoreCollisionDetection.scoreColliderCheck == 1) {
-				GameObject obj = Instantiate (RoofHit, Roofhitpos, Quaternion.identity) as GameObject;
+				Instantiate (RoofHit, Roofhitpos, Quaternion.identity);
 			}
 			// Closed either way, so a roof hit stops any later zone scoring.
 			ScoreCollisionDetection.scoreColliderCheck = 0;

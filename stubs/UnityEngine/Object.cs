@@ -5,14 +5,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class Object {
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
+			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			GameObject copy = source.Copy(null);
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			if (copy.activeInHierarchy) Engine.Activate(copy);
-			return original is GameObject ? copy : copy.GetComponent(original.GetType());
+			return (T)(original is GameObject ? copy : (Object)copy.GetComponent(original.GetType()));
 		}
 
 		public static void Destroy(GameObject obj, float t = 0) {
@@ -87,7 +87,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(System.Type type) { return gameObject.GetComponent(type); }
 		internal Component Clone() { return (Component)MemberwiseClone(); }
 	}
 
