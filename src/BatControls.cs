@@ -77,15 +77,13 @@ public class BatControls : MonoBehaviour {
 			 // of -1 gives 390, which wraps to 30.
 			 rotationX = 270+ (-custom_x)*120f;
 			
-			 float BatSpeedFI = custom_x;
-			
 			// The counter wraps before it writes, so every index stays in the range 0 to 9.
 			if(counter == BatSpeedFIsequence.Length){
 				
 				counter = 0;
 				
 				}
-			BatSpeedFIsequence[counter] = BatSpeedFI;
+			BatSpeedFIsequence[counter] = custom_x;
 			// Stores which sample is the newest, for BatBallCollision to read when the bat meets the ball.
 			counterSignal = counter;
 				

@@ -12,9 +12,8 @@ public class EndScoreUpdate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	string scon=ScoreKeeper.Score.ToString();
 	// Refreshed every frame so the text follows ScoreKeeper.Score.
-	score.text=scon;
+	score.text=ScoreKeeper.Score.ToString();
 	
 	}
 }

@@ -43,10 +43,8 @@ public class ScoreKeeper : MonoBehaviour {
 			currentBall = 0;
 			currentOver += 1;
 		}
-		string Currentoversstring = currentOver.ToString ();
-		string Currentballsstring = currentBall.ToString ();
 		// Example: currentOver 2 and currentBall 3 give "2.3/5".
-		overString = Currentoversstring + dotOver + Currentballsstring + fiveOversMax;
+		overString = currentOver.ToString () + dotOver + currentBall.ToString () + fiveOversMax;
 			
 		OversText.GetComponent<TextMesh>().text = overString;
 		OversText.transform.position = new Vector3 (0.0f, 38.9f, 59.13f);
