@@ -9,7 +9,7 @@ public class DestroyBallAndPlayBounceSound : MonoBehaviour {
 	
 	// Each ball is destroyed just before the next delivery.
 	Destroy(this.gameObject,(Bowling.bowlTime - 0.1f));
-	InvokeRepeating("ChangeBallAlive",(Bowling.bowlTime - 0.1f),10);
+	InvokeRepeating("ChangeBallAlive",(Bowling.bowlTime - 0.1f),Bowling.bowlTime);
 	
 	}
 
